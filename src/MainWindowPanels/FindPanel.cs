@@ -208,6 +208,12 @@ namespace MainWindowPanels
             Findres.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             Findres.MouseClick += listclick;
             self.Controls.AddRange(PABCSystem.Arr(new Control[] { FindTextBox, noreg, FndBtn, Findres }));
+            // Mono lays the query box out wider than written, over the check box, so the query box
+            // goes below the other controls.
+            FindTextBox.SendToBack();
+            // Mono binds a DataSource only once a BindingContext reaches the control, and a TabPage
+            // does not pass one on, so the panel gets its own.
+            self.BindingContext = new BindingContext();
         }
 
         static FindPanel()

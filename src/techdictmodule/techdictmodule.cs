@@ -101,7 +101,10 @@ namespace techdictmodule
         article article = new article();
         article.define = collection[1];
         article.use = collection[2];
-        article.spheres = collection[3].Split(techdictmodule.wrddiv);
+        // An entry without fields is saved with an empty fields part, which the header's guard skips too.
+        article.spheres = new string[0];
+        if (collection[3] != "")
+          article.spheres = collection[3].Split(techdictmodule.wrddiv);
         article.synonims = collection[4];
         // A term repeated in the file keeps its last line. A line with fewer than five fields
         // throws IndexOutOfRangeException.
@@ -397,6 +400,43 @@ namespace techdictmodule
       if (this.sphremovedHandlers == null)
         return;
       this.sphremovedHandlers(sphere);
+    }
+  }
+
+  public delegate void g();
+  public delegate void k(string sphere);
+  public delegate void j(string oldsph, string newsph);
+
+  /// <summary>
+  /// The file format's service characters and the string helpers that TechDict and the forms use.
+  /// grdiv separates the parts of a line, wrddiv the field names inside a part, and perenos marks a
+  /// line break inside a definition or usage.
+  /// </summary>
+  public static class techdictmodule
+  {
+    public const char grdiv = '\x1D';
+    public const char wrddiv = '\x1F';
+    public const char perenos = '\x1E';
+    public static bool IsStringCorrect(string s) => s.IndexOfAny(new[] { grdiv, wrddiv, perenos }) == -1;
+    /// <summary>
+    /// Removes the service characters, turns each line break ("\r\n", find's "\n\r", or the "\n" that
+    /// a text box gives under Mono) into perenos and drops any stray CR, so that an entry stays one
+    /// line of the file.
+    /// </summary>
+    public static string dellServiseSymb(string s)
+    {
+      s = s.Replace(grdiv.ToString(), "").Replace(wrddiv.ToString(), "").Replace(perenos.ToString(), "");
+      s = System.Text.RegularExpressions.Regex.Replace(s, "\r\n|\n\r|\n", perenos.ToString());
+      return s.Replace("\r", "");
+    }
+    /// <summary>The 1-based place of sub in s, 0 when absent and 1 for an empty sub.</summary>
+    public static int position(string sub, string s) => s.IndexOf(sub, StringComparison.Ordinal) + 1;
+    public static bool issubset(string[] sub, string[] set) => Array.TrueForAll(sub, name => Array.IndexOf(set, name) >= 0);
+    public static string[] dellFirstEntry(string name, string[] array)
+    {
+      List<string> rest = new List<string>(array);
+      rest.Remove(name);
+      return rest.ToArray();
     }
   }
 }
