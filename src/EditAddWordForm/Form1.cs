@@ -172,8 +172,8 @@ namespace EditAddWordForm
       article article = d.find(word);
       this.WordBox.Text = word;
       this.WordBox.ReadOnly = true;
-      this.DefineBox.Text = article.define;
-      this.UseBox.Text = article.use;
+      this.DefineBox.Text = article.define.Replace("\n\r", Environment.NewLine);
+      this.UseBox.Text = article.use.Replace("\n\r", Environment.NewLine);
       this.SynBox.Text = article.synonims;
       for (int index = 0; index < this.SphList.Items.Count; ++index)
         this.SphList.SetItemChecked(index, article.spheres.Contains((string) this.SphList.Items[index]));

@@ -27,7 +27,7 @@ namespace HelpModule
       this.HelpText.ReadOnly = true;
       this.HelpText.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
       this.HelpText.Size = new System.Drawing.Size(498, 394);
-      this.HelpText.TabIndex = 0;
+      this.HelpText.TabIndex = 1;
       this.HelpText.Text = string.Join(Environment.NewLine, new string[] {
         "Словарь технических терминов. Каждый открытый словарь (файл .dict) занимает свою вкладку.",
         "",
@@ -49,7 +49,7 @@ namespace HelpModule
       this.BackBtn.Location = new System.Drawing.Point(413, 406);
       this.BackBtn.Name = "BackBtn";
       this.BackBtn.Size = new System.Drawing.Size(75, 23);
-      this.BackBtn.TabIndex = 1;
+      this.BackBtn.TabIndex = 0;
       this.BackBtn.Text = "Назад";
       this.BackBtn.UseVisualStyleBackColor = true;
       this.BackBtn.Click += new System.EventHandler(this.BackBtn_Click);

@@ -18,7 +18,8 @@ namespace MainWindowPanels
         internal System.Windows.Forms.TextBox ArtBox;
 
         /// <summary>
-        /// Shows the article of a term the dictionary holds. Empty parts are left out.
+        /// Shows the article of a term the dictionary holds. Empty parts are left out. find gives line
+        /// breaks as "\n\r", which a text box does not take for one.
         /// </summary>
         internal void showword(string term)
         {
@@ -28,9 +29,9 @@ namespace MainWindowPanels
             if (art.spheres.Length > 0)
                 parts.Add("Сферы применения: " + string.Join(", ", art.spheres));
             if (art.define != "")
-                parts.Add("Определение:" + Environment.NewLine + art.define);
+                parts.Add("Определение:" + Environment.NewLine + art.define.Replace("\n\r", Environment.NewLine));
             if (art.use != "")
-                parts.Add("Пример использования:" + Environment.NewLine + art.use);
+                parts.Add("Пример использования:" + Environment.NewLine + art.use.Replace("\n\r", Environment.NewLine));
             if (art.synonims != "")
                 parts.Add("Синонимы: " + art.synonims);
             WordLabel.Text = term;
@@ -78,7 +79,6 @@ namespace MainWindowPanels
             WordLabel.Font = new System.Drawing.Font("Times New Roman", 14, System.Drawing.FontStyle.Bold);
             WordLabel.Location = new System.Drawing.Point(10, 10);
             WordLabel.Size = new System.Drawing.Size(self.Width - 280, 30);
-            WordLabel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             System.Windows.Forms.Button backBtn = new System.Windows.Forms.Button();
             backBtn.Text = "Назад";
             backBtn.Location = new System.Drawing.Point(self.Width - 260, 12);
