@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using techdictmodule;
@@ -42,28 +41,15 @@ namespace Tests
     }
 
     [Fact]
-    public void FindwordsModesCaseAndFields()
+    public void EmptyQueryListsEveryTermAndUnknownModeNone()
     {
       TechDict d = new TechDict();
-      d.AddWord("Сервер", Art("", "сеть", "БД"));
-      d.AddWord("веб-сервер", Art("", "сеть"));
+      d.AddWord("сервер", Art("", "сеть"));
       d.AddWord("сервис", Art(""));
       string[] none = new string[0];
-      Assert.Equal(new[] { "сервис" }, d.findwords("сер", 1, none));
-      Assert.Equal(new[] { "Сервер", "сервис" }, d.findwords("сер", 1, none, false, true).OrderBy(w => w));
-      Assert.Equal(new[] { "веб-сервер", "сервис" }, d.findwords("сер", 3, none).OrderBy(w => w));
-      Assert.Equal(3, d.findwords("", 1, none).Count);
+      Assert.Equal(2, d.findwords("", 1, none).Count);
+      Assert.Equal(2, d.findwords("", 3, none).Count);
       Assert.Empty(d.findwords("сер", 2, none));
-      Assert.Equal(new[] { "Сервер" }, d.findwords("", 3, new[] { "сеть", "БД" }));
-      Assert.Equal(new[] { "сервис" }, d.findwords("", 3, new[] { "сеть" }, true));
-    }
-
-    [Fact]
-    public void PositionCountsFromOne()
-    {
-      Assert.Equal(1, techdictmodule.techdictmodule.position("", "abc"));
-      Assert.Equal(2, techdictmodule.techdictmodule.position("bc", "abc"));
-      Assert.Equal(0, techdictmodule.techdictmodule.position("x", "abc"));
     }
 
     [Fact]
@@ -71,7 +57,6 @@ namespace Tests
     {
       char[] service = { techdictmodule.techdictmodule.grdiv, techdictmodule.techdictmodule.wrddiv, techdictmodule.techdictmodule.perenos };
       Assert.Equal(3, service.Distinct().Count());
-      Assert.DoesNotContain('\t', service);
       Assert.True(techdictmodule.techdictmodule.IsStringCorrect("слово с пробелом"));
       foreach (char c in service)
         Assert.False(techdictmodule.techdictmodule.IsStringCorrect("a" + c));

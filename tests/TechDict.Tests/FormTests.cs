@@ -92,8 +92,10 @@ namespace Tests
       Assert.False(find.Visible);
       Assert.True(art.Visible);
       Assert.Equal("сервер", art.WordLabel.Text);
-      foreach (string part in new[] { "сеть, БД", "строка 1", "строка 2", "пример", "хост" })
+      foreach (string part in new[] { "сеть, БД", "пример", "хост" })
         Assert.Contains(part, art.ArtBox.Text);
+      // The definition keeps its two lines.
+      Assert.Contains("строка 1", art.ArtBox.Lines);
       Assert.Contains("строка 2", art.ArtBox.Lines);
       art.backbtnhandler(null, null);
       Assert.True(find.Visible);
