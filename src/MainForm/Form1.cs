@@ -87,7 +87,8 @@ namespace MainForm
         }
 
         /// <summary>
-        /// Always asks for a file and writes it, even when nothing has changed.
+        /// Always asks for a file and writes it, even when nothing has changed. Later saves go to
+        /// the chosen file.
         /// </summary>
         internal void SaveAsMenuItem_Click(object sender, EventArgs e)
         {
@@ -98,6 +99,7 @@ namespace MainForm
             {
                 tab.d.save(dialog.FileName);
                 tab.saved = true;
+                tab.path = dialog.FileName;
             }
         }
 
@@ -119,6 +121,7 @@ namespace MainForm
             CustomTab tab = (CustomTab)tabControl1.SelectedTab;
             EditAddWordForm.Form1 form = new EditAddWordForm.Form1(tab.d, false, "");
             form.ShowDialog();
+            form.Dispose();
         }
 
         internal void Spheres_Click(object sender, EventArgs e)

@@ -102,6 +102,7 @@ namespace MainWindowPanels
             // The selection changes only on OK. Cancelling keeps the previous list.
             if (form.ShowDialog().Equals(DialogResult.OK))
                 selectedsph = form.Res;
+            form.Dispose();
         }
 
         /// <summary>

@@ -85,30 +85,38 @@ namespace techdictmodule
       this.spheres = strArray;
       PABCSystem.PABCSystem.Assign(text, path);
       text.Reset();
-      // The first line holds the name, grdiv, then the field names joined by wrddiv. Every later
-      // line is one entry: term, definition, usage, fields and synonyms, separated by grdiv.
-      PABCSystem.PABCSystem.Readln(text, ref s);
-      string[] collection = s.Split(techdictmodule.grdiv);
-      this.name = collection[0];
-      // Splitting an empty string would give one empty field name, so an empty section is skipped.
-      if (collection[1] != "")
-        this.spheres = collection[1].Split(techdictmodule.wrddiv);
-      this.d = new Dictionary<string, article>();
-      while (!PABCSystem.PABCSystem.Eof(text))
+      // The file is closed even when a line throws, so it can be saved to again.
+      try
       {
-        s = text.ReadString();
-        collection = s.Split(techdictmodule.grdiv);
-        article article = new article();
-        article.define = collection[1];
-        article.use = collection[2];
-        // An entry without fields is saved with an empty fields part, which the header's guard skips too.
-        article.spheres = new string[0];
-        if (collection[3] != "")
-          article.spheres = collection[3].Split(techdictmodule.wrddiv);
-        article.synonims = collection[4];
-        // A term repeated in the file keeps its last line. A line with fewer than five fields
-        // throws IndexOutOfRangeException.
-        this.d[collection[0]] = article;
+        // The first line holds the name, grdiv, then the field names joined by wrddiv. Every later
+        // line is one entry: term, definition, usage, fields and synonyms, separated by grdiv.
+        PABCSystem.PABCSystem.Readln(text, ref s);
+        string[] collection = s.Split(techdictmodule.grdiv);
+        this.name = collection[0];
+        // Splitting an empty string would give one empty field name, so an empty section is skipped.
+        if (collection[1] != "")
+          this.spheres = collection[1].Split(techdictmodule.wrddiv);
+        this.d = new Dictionary<string, article>();
+        while (!PABCSystem.PABCSystem.Eof(text))
+        {
+          s = text.ReadString();
+          collection = s.Split(techdictmodule.grdiv);
+          article article = new article();
+          article.define = collection[1];
+          article.use = collection[2];
+          // An entry without fields is saved with an empty fields part, which the header's guard skips too.
+          article.spheres = new string[0];
+          if (collection[3] != "")
+            article.spheres = collection[3].Split(techdictmodule.wrddiv);
+          article.synonims = collection[4];
+          // A term repeated in the file keeps its last line. A line with fewer than five fields
+          // throws IndexOutOfRangeException.
+          this.d[collection[0]] = article;
+        }
+      }
+      finally
+      {
+        text.Close();
       }
     }
     public string dictname

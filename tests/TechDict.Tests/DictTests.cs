@@ -27,6 +27,11 @@ namespace Tests
 
       TechDict loaded = new TechDict();
       loaded.load(path);
+      // Loading closes the file, so the same file can be saved to again, also after a short line.
+      loaded.save(path);
+      File.AppendAllText(path, "\nтолько термин");
+      Assert.Throws<System.IndexOutOfRangeException>(() => new TechDict().load(path));
+      loaded.save(path);
       File.Delete(path);
       Assert.Equal("Сети", loaded.dictname);
       Assert.Equal(new[] { "сеть", "БД" }, loaded.getspheres());

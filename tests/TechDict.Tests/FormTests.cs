@@ -71,6 +71,36 @@ namespace Tests
     }
 
     [Fact]
+    public void SaveAsMakesSaveWriteTheChosenFile()
+    {
+      CustomTab tab = NewTab();
+      MainForm.Form1 main = (MainForm.Form1)tab.FindForm();
+      // A new file, so that the dialog does not ask to overwrite it.
+      string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+      // Fills the file dialog once it is open and accepts it.
+      Timer timer = new Timer { Interval = 200 };
+      timer.Tick += (sender, e) =>
+      {
+        Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal);
+        if (dialog == null)
+          return;
+        timer.Stop();
+        dialog.ActiveControl.Text = path;
+        ((Button)dialog.AcceptButton).PerformClick();
+      };
+      timer.Start();
+      main.SaveAsMenuItem_Click(null, null);
+      Assert.True(tab.saved);
+      Assert.Equal(path, tab.path);
+      tab.d.AddWord("шлюз", DictTests.Art(""));
+      main.SaveMenuItem_Click(null, null);
+      TechDict loaded = new TechDict();
+      loaded.load(path);
+      System.IO.File.Delete(path);
+      Assert.True(loaded.indict("шлюз"));
+    }
+
+    [Fact]
     public void FieldListDialogReturnsCheckedFields()
     {
       GetSphListModule.Form1 form = new GetSphListModule.Form1(new List<string> { "сеть", "БД", "ОС" }, new List<string> { "БД" });
