@@ -17,7 +17,7 @@ namespace MainForm
         public Form1()
         {
             Form1 form = this;
-            ch();
+            InitFields();
             form.InitializeComponent();
             // Edit and save commands stay disabled until a tab exists, because their handlers cast
             // SelectedTab without checking for none.
@@ -27,7 +27,7 @@ namespace MainForm
         }
 
 
-        public void ch()
+        public void InitFields()
         {
         }
 

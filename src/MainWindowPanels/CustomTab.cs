@@ -15,9 +15,9 @@ namespace MainWindowPanels
         public bool saved;
         public string path;
 
-        protected internal CustomTab() => cg();
+        protected internal CustomTab() => InitFields();
 
-        public void cg()
+        public void InitFields()
         {
             // Keeps path non-null. An empty path means no file is attached yet.
             if (string.IsNullOrEmpty(path))
@@ -37,7 +37,7 @@ namespace MainWindowPanels
         public CustomTab(bool Load, string Path = "")
         {
             CustomTab tab = this;
-            cg();
+            InitFields();
             d = new TechDict();
             load = Load;
             if (Load)

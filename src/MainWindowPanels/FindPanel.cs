@@ -20,15 +20,15 @@ namespace MainWindowPanels
         /// The dictionary's removal and rename events keep this list in step with it.
         /// </summary>
         internal List<string> selectedsph;
-        internal ShowArt @out;
+        internal ShowArt artPanel;
         internal TechDict d;
         internal int entrytype;
         internal bool nosph;
         internal bool ignorreg;
 
-        protected internal FindPanel() => cf();
+        protected internal FindPanel() => InitFields();
 
-        public void cf()
+        public void InitFields()
         {
         }
 
@@ -115,7 +115,7 @@ namespace MainWindowPanels
             if (!(Findres.IndexFromPoint(e.Location) == -1))
             {
                 panel.Hide();
-                @out.showword(Findres.Items[Findres.IndexFromPoint(e.Location)].ToString());
+                artPanel.showword(Findres.Items[Findres.IndexFromPoint(e.Location)].ToString());
                 // Relies on the article panel being the parent's first control, which is the order
                 // CustomTab adds them in.
                 panel.Parent.Controls[0].Show();
@@ -132,17 +132,17 @@ namespace MainWindowPanels
         /// derive from that size: the query box gets 704 − 520 = 184 px and the field button 704 −
         /// 590 = 114 px.
         /// </summary>
-        internal FindPanel(TechDict d, ShowArt @out)
+        internal FindPanel(TechDict d, ShowArt artPanel)
         {
             FindPanel self = this;
-            cf();
+            InitFields();
             selectedsph = new List<string>();
             // Subscribing here keeps selectedsph from holding names the dictionary no longer has.
             d.sphremoved += sphremoved;
             d.sphrenamed += sphrenamed;
             // One font instance is shared by the query box and the result list.
             System.Drawing.Font font = new System.Drawing.Font("Times New Roman", 12);
-            this.@out = @out;
+            this.artPanel = artPanel;
             this.d = d;
             self.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             self.Size = new System.Drawing.Size(704, 544);

@@ -49,9 +49,9 @@ namespace techdictmodule
     internal Dictionary<string, article> d;
     internal string[] spheres;
     internal string name;
-    public g dictchangeHandlers;
-    public k sphremovedHandlers;
-    public j sphrenamedHandlers;
+    public DictChangeHandler dictchangeHandlers;
+    public SphRemovedHandler sphremovedHandlers;
+    public SphRenamedHandler sphrenamedHandlers;
     public void InitFields()
     {
       if (string.IsNullOrEmpty(this.name))
@@ -124,10 +124,10 @@ namespace techdictmodule
       get => this.name;
       set => this.setname(value);
     }
-    public event g dictchange
+    public event DictChangeHandler dictchange
     {
-      add => this.dictchangeHandlers = (g) Delegate.Combine((Delegate) this.dictchangeHandlers, (Delegate) value);
-      remove => this.dictchangeHandlers = (g) Delegate.Remove((Delegate) this.dictchangeHandlers, (Delegate) value);
+      add => this.dictchangeHandlers = (DictChangeHandler) Delegate.Combine((Delegate) this.dictchangeHandlers, (Delegate) value);
+      remove => this.dictchangeHandlers = (DictChangeHandler) Delegate.Remove((Delegate) this.dictchangeHandlers, (Delegate) value);
     }
     internal void setname(string dictname1)
     {
@@ -190,15 +190,15 @@ namespace techdictmodule
       copy.define = copy.define.Replace(techdictmodule.perenos.ToString(), "\n\r");
       return copy;
     }
-    public event k sphremoved
+    public event SphRemovedHandler sphremoved
     {
-      add => this.sphremovedHandlers = (k) Delegate.Combine((Delegate) this.sphremovedHandlers, (Delegate) value);
-      remove => this.sphremovedHandlers = (k) Delegate.Remove((Delegate) this.sphremovedHandlers, (Delegate) value);
+      add => this.sphremovedHandlers = (SphRemovedHandler) Delegate.Combine((Delegate) this.sphremovedHandlers, (Delegate) value);
+      remove => this.sphremovedHandlers = (SphRemovedHandler) Delegate.Remove((Delegate) this.sphremovedHandlers, (Delegate) value);
     }
-    public event j sphrenamed
+    public event SphRenamedHandler sphrenamed
     {
-      add => this.sphrenamedHandlers = (j) Delegate.Combine((Delegate) this.sphrenamedHandlers, (Delegate) value);
-      remove => this.sphrenamedHandlers = (j) Delegate.Remove((Delegate) this.sphrenamedHandlers, (Delegate) value);
+      add => this.sphrenamedHandlers = (SphRenamedHandler) Delegate.Combine((Delegate) this.sphrenamedHandlers, (Delegate) value);
+      remove => this.sphrenamedHandlers = (SphRenamedHandler) Delegate.Remove((Delegate) this.sphrenamedHandlers, (Delegate) value);
     }
     /// <summary>
     /// entrytype 1 keeps keys where position returns 1, and entrytype 3 keeps keys where it returns
@@ -411,9 +411,9 @@ namespace techdictmodule
     }
   }
 
-  public delegate void g();
-  public delegate void k(string sphere);
-  public delegate void j(string oldsph, string newsph);
+  public delegate void DictChangeHandler();
+  public delegate void SphRemovedHandler(string sphere);
+  public delegate void SphRenamedHandler(string oldsph, string newsph);
 
   /// <summary>
   /// The file format's service characters and the string helpers that TechDict and the forms use.
