@@ -136,18 +136,18 @@ namespace EditAddWordForm
       this.BackBtn.UseVisualStyleBackColor = true;
       this.BackBtn.Click += new System.EventHandler(this.BackBtn_Click);
       form1_1.ClientSize = new System.Drawing.Size(484, 465);
-      form1_1.Controls.Add((Control) this.WordLabel);
-      form1_1.Controls.Add((Control) this.WordBox);
-      form1_1.Controls.Add((Control) this.DefineLabel);
-      form1_1.Controls.Add((Control) this.DefineBox);
-      form1_1.Controls.Add((Control) this.UseLabel);
-      form1_1.Controls.Add((Control) this.UseBox);
-      form1_1.Controls.Add((Control) this.SynLabel);
-      form1_1.Controls.Add((Control) this.SynBox);
-      form1_1.Controls.Add((Control) this.SphLabel);
-      form1_1.Controls.Add((Control) this.SphList);
-      form1_1.Controls.Add((Control) this.OKBtn);
-      form1_1.Controls.Add((Control) this.BackBtn);
+      form1_1.Controls.Add(this.WordLabel);
+      form1_1.Controls.Add(this.WordBox);
+      form1_1.Controls.Add(this.DefineLabel);
+      form1_1.Controls.Add(this.DefineBox);
+      form1_1.Controls.Add(this.UseLabel);
+      form1_1.Controls.Add(this.UseBox);
+      form1_1.Controls.Add(this.SynLabel);
+      form1_1.Controls.Add(this.SynBox);
+      form1_1.Controls.Add(this.SphLabel);
+      form1_1.Controls.Add(this.SphList);
+      form1_1.Controls.Add(this.OKBtn);
+      form1_1.Controls.Add(this.BackBtn);
       form1_1.MinimumSize = new System.Drawing.Size(400, 400);
       form1_1.Name = "Form1";
       form1_1.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
@@ -161,7 +161,7 @@ namespace EditAddWordForm
       this.d = d;
       this.edit = edit;
       form1.InitializeComponent();
-      this.SphList.Items.AddRange((object[]) d.getspheres());
+      this.SphList.Items.AddRange(d.getspheres());
       if (!edit)
       {
         form1.Text = "Добавление слова";

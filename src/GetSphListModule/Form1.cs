@@ -62,9 +62,9 @@ namespace GetSphListModule
       this.BackBtn.UseVisualStyleBackColor = true;
       this.BackBtn.Click += new System.EventHandler(this.BackBtn_Click);
       form1_1.ClientSize = new System.Drawing.Size(300, 350);
-      form1_1.Controls.Add((Control) this.SphList);
-      form1_1.Controls.Add((Control) this.OKBtn);
-      form1_1.Controls.Add((Control) this.BackBtn);
+      form1_1.Controls.Add(this.SphList);
+      form1_1.Controls.Add(this.OKBtn);
+      form1_1.Controls.Add(this.BackBtn);
       form1_1.MinimumSize = new System.Drawing.Size(250, 250);
       form1_1.Name = "Form1";
       form1_1.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;

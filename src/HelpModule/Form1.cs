@@ -54,8 +54,8 @@ namespace HelpModule
       this.BackBtn.UseVisualStyleBackColor = true;
       this.BackBtn.Click += new System.EventHandler(this.BackBtn_Click);
       form1_1.ClientSize = new System.Drawing.Size(500, 441);
-      form1_1.Controls.Add((Control) this.HelpText);
-      form1_1.Controls.Add((Control) this.BackBtn);
+      form1_1.Controls.Add(this.HelpText);
+      form1_1.Controls.Add(this.BackBtn);
       form1_1.MinimumSize = new System.Drawing.Size(400, 300);
       form1_1.Name = "Form1";
       form1_1.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;

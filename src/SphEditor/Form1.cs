@@ -1,9 +1,7 @@
 using System;
-using System.Collections.Generic;
 using PABCSystem;
 using GetText;
 using techdictmodule;
-using System.Linq;
 using PABCSystem_implementation______;
 
 namespace SphEditor
@@ -27,7 +25,7 @@ namespace SphEditor
     internal void AddBtn_Click(object sender, EventArgs e)
     {
       GetText.Form1 form1 = new GetText.Form1("Введите имя новой сферы", "");
-      if (!form1.ShowDialog().Equals((object) System.Windows.Forms.DialogResult.OK))
+      if (!form1.ShowDialog().Equals(System.Windows.Forms.DialogResult.OK))
         return;
       // Rejects names that are empty after trimming spaces or that fail IsStringCorrect. The |
       // operator evaluates both checks.
@@ -35,14 +33,14 @@ namespace SphEditor
         System.Windows.Forms.MessageBox.Show("Имя сферы использования не может быть пустым(в т.ч содержать одни пробелы)или включать служебные ASCII символы", "Ошибочка", System.Windows.Forms.MessageBoxButtons.OK);
       else if (PABCSystem_implementation______.PABCSystem_implementation______.@in<string>(form1.usertext, this.d.getspheres()))
       {
-        int num = (int) System.Windows.Forms.MessageBox.Show("Такая сфера уже есть в словаре", "Ошибочка", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1, System.Windows.Forms.MessageBoxOptions.ServiceNotification, false);
+        System.Windows.Forms.MessageBox.Show("Такая сфера уже есть в словаре", "Ошибочка", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1, System.Windows.Forms.MessageBoxOptions.ServiceNotification, false);
       }
       else
       {
         // addsphere repeats the duplicate check after removing delimiters, and its result is not
         // used here. Rebinding to a fresh copy from getspheres refreshes the list.
         this.d.addsphere(form1.usertext);
-        ((System.Windows.Forms.ListControl) this.SphList).DataSource = (object) this.d.getspheres();
+        this.SphList.DataSource = this.d.getspheres();
       }
     }
     internal void RenameBtn_Click(object sender, EventArgs e)
@@ -51,22 +49,22 @@ namespace SphEditor
         return;
       // The selected item's text is the current name and is passed to editsph as oldsph.
       GetText.Form1 form1 = new GetText.Form1("Введите новое имя сферы", this.SphList.Items[this.SphList.SelectedIndex].ToString());
-      if (!form1.ShowDialog().Equals((object) System.Windows.Forms.DialogResult.OK))
+      if (!form1.ShowDialog().Equals(System.Windows.Forms.DialogResult.OK))
         return;
       if (form1.usertext.Trim(PABCSystem.PABCSystem.Arr<char>(' ')).Length == 0 | !techdictmodule.techdictmodule.IsStringCorrect(form1.usertext))
       {
-        int num = (int) System.Windows.Forms.MessageBox.Show("Имя сферы использования не может быть пустым(в т.ч содержать одни пробелы)или включать служебные ASCII символы", "Ошибочка", System.Windows.Forms.MessageBoxButtons.OK);
+        System.Windows.Forms.MessageBox.Show("Имя сферы использования не может быть пустым(в т.ч содержать одни пробелы)или включать служебные ASCII символы", "Ошибочка", System.Windows.Forms.MessageBoxButtons.OK);
       }
       else
       {
         // This also rejects an unchanged name, so confirming without edits only shows the message.
         if (PABCSystem_implementation______.PABCSystem_implementation______.@in<string>(form1.usertext, this.d.getspheres()))
         {
-          int num = (int) System.Windows.Forms.MessageBox.Show("Такая сфера уже есть в словаре", "Ошибочка", System.Windows.Forms.MessageBoxButtons.OK);
+          System.Windows.Forms.MessageBox.Show("Такая сфера уже есть в словаре", "Ошибочка", System.Windows.Forms.MessageBoxButtons.OK);
           return;
         }
         this.d.editsph(this.SphList.Items[this.SphList.SelectedIndex].ToString(), form1.usertext);
-        ((System.Windows.Forms.ListControl) this.SphList).DataSource = (object) this.d.getspheres();
+        this.SphList.DataSource = this.d.getspheres();
       }
     }
     internal void delbtn_Click(object sender, EventArgs e)
@@ -75,7 +73,7 @@ namespace SphEditor
         return;
       // Deletes without confirmation and removes the field from every entry.
       this.d.dellsphere(this.SphList.Items[this.SphList.SelectedIndex].ToString());
-      ((System.Windows.Forms.ListControl) this.SphList).DataSource = (object) this.d.getspheres();
+      this.SphList.DataSource = this.d.getspheres();
     }
     internal void InitializeComponent()
     {
@@ -109,9 +107,9 @@ namespace SphEditor
       this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 42.02128f));
       this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 57.97872f));
       this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 70f));
-      this.tableLayoutPanel1.Controls.Add((System.Windows.Forms.Control) this.AddBtn, 0, 0);
-      this.tableLayoutPanel1.Controls.Add((System.Windows.Forms.Control) this.RenameBtn, 1, 0);
-      this.tableLayoutPanel1.Controls.Add((System.Windows.Forms.Control) this.delbtn, 2, 0);
+      this.tableLayoutPanel1.Controls.Add(this.AddBtn, 0, 0);
+      this.tableLayoutPanel1.Controls.Add(this.RenameBtn, 1, 0);
+      this.tableLayoutPanel1.Controls.Add(this.delbtn, 2, 0);
       this.tableLayoutPanel1.Location = new System.Drawing.Point(1, 401);
       this.tableLayoutPanel1.Name = "tableLayoutPanel1";
       this.tableLayoutPanel1.RowCount = 1;
@@ -141,9 +139,9 @@ namespace SphEditor
       this.delbtn.Click += new System.EventHandler(this.delbtn_Click);
       this.BackColor = System.Drawing.SystemColors.GradientActiveCaption;
       form1_1.ClientSize = new System.Drawing.Size(420, 441);
-      form1_1.Controls.Add((System.Windows.Forms.Control) this.tableLayoutPanel1);
-      form1_1.Controls.Add((System.Windows.Forms.Control) this.BackBtn);
-      form1_1.Controls.Add((System.Windows.Forms.Control) this.SphList);
+      form1_1.Controls.Add(this.tableLayoutPanel1);
+      form1_1.Controls.Add(this.BackBtn);
+      form1_1.Controls.Add(this.SphList);
       form1_1.Icon = (System.Drawing.Icon) componentResourceManager.GetObject("$this.Icon");
       form1_1.MinimumSize = new System.Drawing.Size(400, 400);
       form1_1.Name = "Form1";
@@ -160,7 +158,7 @@ namespace SphEditor
       // has created SphList.
       this.d = d;
       form1.InitializeComponent();
-      ((System.Windows.Forms.ListControl) this.SphList).DataSource = (object) ((IEnumerable<string>) d.getspheres()).ToArray<string>();
+      this.SphList.DataSource = d.getspheres();
     }
     protected internal Form1() => this.InitFields();
   }

@@ -126,8 +126,8 @@ namespace techdictmodule
     }
     public event DictChangeHandler dictchange
     {
-      add => this.dictchangeHandlers = (DictChangeHandler) Delegate.Combine((Delegate) this.dictchangeHandlers, (Delegate) value);
-      remove => this.dictchangeHandlers = (DictChangeHandler) Delegate.Remove((Delegate) this.dictchangeHandlers, (Delegate) value);
+      add => this.dictchangeHandlers = (DictChangeHandler) Delegate.Combine(this.dictchangeHandlers, value);
+      remove => this.dictchangeHandlers = (DictChangeHandler) Delegate.Remove(this.dictchangeHandlers, value);
     }
     internal void setname(string dictname1)
     {
@@ -192,13 +192,13 @@ namespace techdictmodule
     }
     public event SphRemovedHandler sphremoved
     {
-      add => this.sphremovedHandlers = (SphRemovedHandler) Delegate.Combine((Delegate) this.sphremovedHandlers, (Delegate) value);
-      remove => this.sphremovedHandlers = (SphRemovedHandler) Delegate.Remove((Delegate) this.sphremovedHandlers, (Delegate) value);
+      add => this.sphremovedHandlers = (SphRemovedHandler) Delegate.Combine(this.sphremovedHandlers, value);
+      remove => this.sphremovedHandlers = (SphRemovedHandler) Delegate.Remove(this.sphremovedHandlers, value);
     }
     public event SphRenamedHandler sphrenamed
     {
-      add => this.sphrenamedHandlers = (SphRenamedHandler) Delegate.Combine((Delegate) this.sphrenamedHandlers, (Delegate) value);
-      remove => this.sphrenamedHandlers = (SphRenamedHandler) Delegate.Remove((Delegate) this.sphrenamedHandlers, (Delegate) value);
+      add => this.sphrenamedHandlers = (SphRenamedHandler) Delegate.Combine(this.sphrenamedHandlers, value);
+      remove => this.sphrenamedHandlers = (SphRenamedHandler) Delegate.Remove(this.sphrenamedHandlers, value);
     }
     /// <summary>
     /// entrytype 1 keeps keys where position returns 1, and entrytype 3 keeps keys where it returns
@@ -217,7 +217,7 @@ namespace techdictmodule
       string str1 = "";
       if (ignorreg)
         subword = subword.ToLower();
-      foreach (string key in (IEnumerable<string>) this.d.Keys)
+      foreach (string key in this.d.Keys)
       {
         if (ignorreg)
           str1 = key.ToLower();
@@ -264,13 +264,13 @@ namespace techdictmodule
       PABCSystem.PABCSystem.Assign(text, path);
       text.Rewrite();
       int index1 = 0;
-      int num1 = PABCSystem.PABCSystem.Length((Array) this.spheres) - 1;
+      int num1 = PABCSystem.PABCSystem.Length(this.spheres) - 1;
       if (index1 <= num1)
       {
         while (true)
         {
           PABCSystem.PABCSystem.cj(ref b, this.spheres[index1]);
-          if (index1 != PABCSystem.PABCSystem.Length((Array) this.spheres) - 1)
+          if (index1 != PABCSystem.PABCSystem.Length(this.spheres) - 1)
             PABCSystem.PABCSystem.cj(ref b, techdictmodule.wrddiv.ToString());
           if (index1 < num1)
             ++index1;
@@ -282,7 +282,7 @@ namespace techdictmodule
       // the last field.
       string a2 = this.name + techdictmodule.grdiv.ToString() + b;
       text.Write(new object[1]{ a2 });
-      foreach (string key in (IEnumerable<string>) this.d.Keys)
+      foreach (string key in this.d.Keys)
       {
         // The line break is written before each entry, so the file has no trailing break and holds
         // one line per entry after the header.
@@ -291,13 +291,13 @@ namespace techdictmodule
         b = "";
         PABCSystem.PABCSystem.cj(ref a1, key + techdictmodule.grdiv.ToString() + this.d[key].define + techdictmodule.grdiv.ToString() + this.d[key].use + techdictmodule.grdiv.ToString());
         int index2 = 0;
-        int num2 = PABCSystem.PABCSystem.Length((Array) this.d[key].spheres) - 1;
+        int num2 = PABCSystem.PABCSystem.Length(this.d[key].spheres) - 1;
         if (index2 <= num2)
         {
           while (true)
           {
             PABCSystem.PABCSystem.cj(ref b, this.d[key].spheres[index2]);
-            if (index2 != PABCSystem.PABCSystem.Length((Array) this.d[key].spheres) - 1)
+            if (index2 != PABCSystem.PABCSystem.Length(this.d[key].spheres) - 1)
               PABCSystem.PABCSystem.cj(ref b, techdictmodule.wrddiv.ToString());
             if (index2 < num2)
               ++index2;
@@ -364,7 +364,7 @@ namespace techdictmodule
       }
       // Only the first occurrence in each entry is renamed. Assigning into an entry's array does
       // not change the dictionary, so enumerating Keys stays valid.
-      foreach (string key in (IEnumerable<string>) this.d.Keys)
+      foreach (string key in this.d.Keys)
       {
         int index2 = 0;
         int num2 = this.d[key].spheres.Length - 1;
@@ -398,7 +398,7 @@ namespace techdictmodule
       // Removes the first occurrence from the dictionary's list and from every entry that has it.
       // An absent name changes nothing and fires no event.
       this.spheres = techdictmodule.dellFirstEntry(sphere, this.spheres);
-      foreach (string key in (IEnumerable<string>) this.d.Keys)
+      foreach (string key in this.d.Keys)
       {
         if (PABCSystem_implementation______.PABCSystem_implementation______.@in<string>(sphere, this.d[key].spheres))
           this.d[key].spheres = techdictmodule.dellFirstEntry(sphere, this.d[key].spheres);
