@@ -54,7 +54,6 @@ namespace EditAddWordForm
     }
     internal void InitializeComponent()
     {
-      Form1 form1_1 = this;
       this.WordLabel = new System.Windows.Forms.Label();
       this.WordBox = new System.Windows.Forms.TextBox();
       this.DefineLabel = new System.Windows.Forms.Label();
@@ -67,7 +66,7 @@ namespace EditAddWordForm
       this.SphList = new System.Windows.Forms.CheckedListBox();
       this.OKBtn = new System.Windows.Forms.Button();
       this.BackBtn = new System.Windows.Forms.Button();
-      form1_1.SuspendLayout();
+      this.SuspendLayout();
       this.WordLabel.AutoSize = true;
       this.WordLabel.Location = new System.Drawing.Point(12, 9);
       this.WordLabel.Name = "WordLabel";
@@ -135,40 +134,39 @@ namespace EditAddWordForm
       this.BackBtn.Text = "Назад";
       this.BackBtn.UseVisualStyleBackColor = true;
       this.BackBtn.Click += new System.EventHandler(this.BackBtn_Click);
-      form1_1.ClientSize = new System.Drawing.Size(484, 465);
-      form1_1.Controls.Add(this.WordLabel);
-      form1_1.Controls.Add(this.WordBox);
-      form1_1.Controls.Add(this.DefineLabel);
-      form1_1.Controls.Add(this.DefineBox);
-      form1_1.Controls.Add(this.UseLabel);
-      form1_1.Controls.Add(this.UseBox);
-      form1_1.Controls.Add(this.SynLabel);
-      form1_1.Controls.Add(this.SynBox);
-      form1_1.Controls.Add(this.SphLabel);
-      form1_1.Controls.Add(this.SphList);
-      form1_1.Controls.Add(this.OKBtn);
-      form1_1.Controls.Add(this.BackBtn);
-      form1_1.MinimumSize = new System.Drawing.Size(400, 400);
-      form1_1.Name = "Form1";
-      form1_1.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-      form1_1.ResumeLayout(false);
-      form1_1.PerformLayout();
+      this.ClientSize = new System.Drawing.Size(484, 465);
+      this.Controls.Add(this.WordLabel);
+      this.Controls.Add(this.WordBox);
+      this.Controls.Add(this.DefineLabel);
+      this.Controls.Add(this.DefineBox);
+      this.Controls.Add(this.UseLabel);
+      this.Controls.Add(this.UseBox);
+      this.Controls.Add(this.SynLabel);
+      this.Controls.Add(this.SynBox);
+      this.Controls.Add(this.SphLabel);
+      this.Controls.Add(this.SphList);
+      this.Controls.Add(this.OKBtn);
+      this.Controls.Add(this.BackBtn);
+      this.MinimumSize = new System.Drawing.Size(400, 400);
+      this.Name = "Form1";
+      this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+      this.ResumeLayout(false);
+      this.PerformLayout();
     }
     public Form1(TechDict d, bool edit, string word)
     {
-      Form1 form1 = this;
-      form1.InitFields();
+      this.InitFields();
       this.d = d;
       this.edit = edit;
-      form1.InitializeComponent();
+      this.InitializeComponent();
       this.SphList.Items.AddRange(d.getspheres());
       if (!edit)
       {
-        form1.Text = "Добавление слова";
+        this.Text = "Добавление слова";
         return;
       }
       // In edit mode the boxes and checks start from the stored article.
-      form1.Text = "Изменение слова";
+      this.Text = "Изменение слова";
       article article = d.find(word);
       this.WordBox.Text = word;
       this.WordBox.ReadOnly = true;

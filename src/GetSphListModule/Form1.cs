@@ -21,24 +21,21 @@ namespace GetSphListModule
     }
     internal void BackBtn_Click(object sender, EventArgs e)
     {
-      Form1 form1 = this;
-      form1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-      form1.Close();
+      this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+      this.Close();
     }
     internal void OKBtn_Click(object sender, EventArgs e)
     {
       this.Res = this.SphList.CheckedItems.Cast<string>().ToList();
-      Form1 form1 = this;
-      form1.DialogResult = System.Windows.Forms.DialogResult.OK;
-      form1.Close();
+      this.DialogResult = System.Windows.Forms.DialogResult.OK;
+      this.Close();
     }
     internal void InitializeComponent()
     {
-      Form1 form1_1 = this;
       this.SphList = new System.Windows.Forms.CheckedListBox();
       this.OKBtn = new System.Windows.Forms.Button();
       this.BackBtn = new System.Windows.Forms.Button();
-      form1_1.SuspendLayout();
+      this.SuspendLayout();
       this.SphList.Anchor = ((System.Windows.Forms.AnchorStyles) ((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right))));
       this.SphList.CheckOnClick = true;
       this.SphList.Location = new System.Drawing.Point(1, 1);
@@ -61,24 +58,23 @@ namespace GetSphListModule
       this.BackBtn.Text = "Назад";
       this.BackBtn.UseVisualStyleBackColor = true;
       this.BackBtn.Click += new System.EventHandler(this.BackBtn_Click);
-      form1_1.ClientSize = new System.Drawing.Size(300, 350);
-      form1_1.Controls.Add(this.SphList);
-      form1_1.Controls.Add(this.OKBtn);
-      form1_1.Controls.Add(this.BackBtn);
-      form1_1.MinimumSize = new System.Drawing.Size(250, 250);
-      form1_1.Name = "Form1";
-      form1_1.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-      form1_1.Text = "Выбор сфер применения";
-      form1_1.ResumeLayout(false);
+      this.ClientSize = new System.Drawing.Size(300, 350);
+      this.Controls.Add(this.SphList);
+      this.Controls.Add(this.OKBtn);
+      this.Controls.Add(this.BackBtn);
+      this.MinimumSize = new System.Drawing.Size(250, 250);
+      this.Name = "Form1";
+      this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+      this.Text = "Выбор сфер применения";
+      this.ResumeLayout(false);
     }
     /// <summary>
     /// Lists every field of the dictionary, with the ones already selected checked.
     /// </summary>
     public Form1(List<string> spheres, List<string> selected)
     {
-      Form1 form1 = this;
-      form1.InitFields();
-      form1.InitializeComponent();
+      this.InitFields();
+      this.InitializeComponent();
       foreach (string sphere in spheres)
         this.SphList.Items.Add(sphere, selected.Contains(sphere));
     }

@@ -16,10 +16,9 @@ namespace HelpModule
     internal void BackBtn_Click(object sender, EventArgs e) => this.Close();
     internal void InitializeComponent()
     {
-      Form1 form1_1 = this;
       this.HelpText = new System.Windows.Forms.TextBox();
       this.BackBtn = new System.Windows.Forms.Button();
-      form1_1.SuspendLayout();
+      this.SuspendLayout();
       this.HelpText.Anchor = ((System.Windows.Forms.AnchorStyles) ((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right))));
       this.HelpText.Location = new System.Drawing.Point(1, 1);
       this.HelpText.Multiline = true;
@@ -53,21 +52,20 @@ namespace HelpModule
       this.BackBtn.Text = "Назад";
       this.BackBtn.UseVisualStyleBackColor = true;
       this.BackBtn.Click += new System.EventHandler(this.BackBtn_Click);
-      form1_1.ClientSize = new System.Drawing.Size(500, 441);
-      form1_1.Controls.Add(this.HelpText);
-      form1_1.Controls.Add(this.BackBtn);
-      form1_1.MinimumSize = new System.Drawing.Size(400, 300);
-      form1_1.Name = "Form1";
-      form1_1.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-      form1_1.Text = "Справка";
-      form1_1.ResumeLayout(false);
-      form1_1.PerformLayout();
+      this.ClientSize = new System.Drawing.Size(500, 441);
+      this.Controls.Add(this.HelpText);
+      this.Controls.Add(this.BackBtn);
+      this.MinimumSize = new System.Drawing.Size(400, 300);
+      this.Name = "Form1";
+      this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+      this.Text = "Справка";
+      this.ResumeLayout(false);
+      this.PerformLayout();
     }
     public Form1()
     {
-      Form1 form1 = this;
-      form1.InitFields();
-      form1.InitializeComponent();
+      this.InitFields();
+      this.InitializeComponent();
     }
   }
 }

@@ -16,9 +16,8 @@ namespace MainForm
     {
         public Form1()
         {
-            Form1 form = this;
             InitFields();
-            form.InitializeComponent();
+            InitializeComponent();
             // Edit and save commands stay disabled until a tab exists, because their handlers cast
             // SelectedTab without checking for none.
             Edit.Enabled = false;
@@ -288,7 +287,6 @@ namespace MainForm
         /// </summary>
         internal void InitializeComponent()
         {
-            Form1 form = this;
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
             menuStrip1 = new System.Windows.Forms.MenuStrip();
             FileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -305,7 +303,7 @@ namespace MainForm
             AboutProgram = new System.Windows.Forms.ToolStripMenuItem();
             tabControl1 = new System.Windows.Forms.TabControl();
             menuStrip1.SuspendLayout();
-            form.SuspendLayout();
+            SuspendLayout();
             menuStrip1.ImageScalingSize = new System.Drawing.Size(18, 18);
             menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { FileMenuItem, Edit, Info });
             menuStrip1.Location = new System.Drawing.Point(0, 0);
@@ -369,20 +367,20 @@ namespace MainForm
             tabControl1.Size = new System.Drawing.Size(704, 544);
             tabControl1.TabIndex = 1;
             tabControl1.MouseDoubleClick += tabControl1_MouseDoubleClick;
-            form.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
-            form.ClientSize = new System.Drawing.Size(704, 571);
-            form.Controls.Add(tabControl1);
-            form.Controls.Add(menuStrip1);
-            form.Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
-            form.MainMenuStrip = menuStrip1;
+            AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
+            ClientSize = new System.Drawing.Size(704, 571);
+            Controls.Add(tabControl1);
+            Controls.Add(menuStrip1);
+            Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
+            MainMenuStrip = menuStrip1;
             MinimumSize = new System.Drawing.Size(720, 560);
-            form.Name = "Form1";
+            Name = "Form1";
             Text = "Словарь";
             FormClosing += Form1_FormClosing;
             menuStrip1.ResumeLayout(false);
             menuStrip1.PerformLayout();
-            form.ResumeLayout(false);
-            form.PerformLayout();
+            ResumeLayout(false);
+            PerformLayout();
         }
 
         static Form1()

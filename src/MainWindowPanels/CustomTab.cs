@@ -36,7 +36,6 @@ namespace MainWindowPanels
         /// </summary>
         public CustomTab(bool Load, string Path = "")
         {
-            CustomTab tab = this;
             InitFields();
             d = new TechDict();
             load = Load;
@@ -52,14 +51,14 @@ namespace MainWindowPanels
                     Text = d.dictname;
                 }
 
-                tab.ToolTipText = d.dictname;
+                ToolTipText = d.dictname;
             }
             else
             {
                 path = "";
                 d.dictname = "Безымянный";
                 Text = d.dictname;
-                tab.ToolTipText = d.dictname;
+                ToolTipText = d.dictname;
             }
 
             // Subscribed only after loading, so saved stays true even if loading raises change
@@ -70,14 +69,13 @@ namespace MainWindowPanels
             FindPanel findPanel = new FindPanel(d, artPanel);
             // The order matters: the article panel must be Controls[0], which FindPanel shows
             // after a result is clicked.
-            tab.Controls.Add(artPanel);
-            tab.Controls[0].Hide();
-            tab.Controls.Add(findPanel);
+            Controls.Add(artPanel);
+            Controls[0].Hide();
+            Controls.Add(findPanel);
         }
 
         public void SetDictName(string name)
         {
-            CustomTab tab = this;
             // Names over 15 characters are shortened on the tab, while the tooltip always holds
             // the full name.
             if (name.Length > 15)
@@ -85,7 +83,7 @@ namespace MainWindowPanels
             else
                 Text = name;
 
-            tab.ToolTipText = name;
+            ToolTipText = name;
             d.dictname = name;
         }
 

@@ -111,14 +111,13 @@ namespace MainWindowPanels
         /// </summary>
         internal void listclick(object sender, MouseEventArgs e)
         {
-            FindPanel panel = this;
             if (!(Findres.IndexFromPoint(e.Location) == -1))
             {
-                panel.Hide();
+                Hide();
                 artPanel.showword(Findres.Items[Findres.IndexFromPoint(e.Location)].ToString());
                 // Relies on the article panel being the parent's first control, which is the order
                 // CustomTab adds them in.
-                panel.Parent.Controls[0].Show();
+                Parent.Controls[0].Show();
             }
         }
 
@@ -134,7 +133,6 @@ namespace MainWindowPanels
         /// </summary>
         internal FindPanel(TechDict d, ShowArt artPanel)
         {
-            FindPanel self = this;
             InitFields();
             selectedsph = new List<string>();
             // Subscribing here keeps selectedsph from holding names the dictionary no longer has.
@@ -144,13 +142,13 @@ namespace MainWindowPanels
             System.Drawing.Font font = new System.Drawing.Font("Times New Roman", 12);
             this.artPanel = artPanel;
             this.d = d;
-            self.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            self.Size = new System.Drawing.Size(704, 544);
+            BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            Size = new System.Drawing.Size(704, 544);
             this.Dock = System.Windows.Forms.DockStyle.Fill;
             FindTextBox = new System.Windows.Forms.TextBox();
             FindTextBox.Location = new System.Drawing.Point(10, 10);
             FindTextBox.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            FindTextBox.Width = self.Width - 520;
+            FindTextBox.Width = Width - 520;
             FindTextBox.Font = font;
             noreg = new System.Windows.Forms.CheckBox();
             noreg.Location = new System.Drawing.Point(220, 8);
@@ -159,31 +157,31 @@ namespace MainWindowPanels
             regLabel.Text = "Игнор. регистр";
             regLabel.Location = new System.Drawing.Point(206, 27);
             regLabel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            self.Controls.Add(regLabel);
+            Controls.Add(regLabel);
             enttype = new System.Windows.Forms.ComboBox();
             enttype.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList; 
             enttype.DataSource = PABCSystem.Arr(new string[] { "Начинается на", "Просто содержится" });
             enttype.Location = new System.Drawing.Point(310, 25);
             enttype.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            self.Controls.Add(enttype);
+            Controls.Add(enttype);
             System.Windows.Forms.Label entLabel = new System.Windows.Forms.Label();
             entLabel.Text = "Тип вхождения слова";
             entLabel.AutoSize = true;
             entLabel.Location = new System.Drawing.Point(310, 5);
             entLabel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            self.Controls.Add(entLabel);
+            Controls.Add(entLabel);
             sphtype = new System.Windows.Forms.ComboBox();
             sphtype.DataSource = PABCSystem.Arr(new string[] { "Любые", "Нет сферы примен.", "Свой список" });
             sphtype.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             sphtype.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             sphtype.Location = new System.Drawing.Point(440, 25);
-            self.Controls.Add(sphtype);
+            Controls.Add(sphtype);
             System.Windows.Forms.Label sphLabel = new System.Windows.Forms.Label();
             sphLabel.Text = "Какие сферы применения";
             sphLabel.AutoSize = true;
             sphLabel.Location = new System.Drawing.Point(440, 5);
             sphLabel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            self.Controls.Add(sphLabel);
+            Controls.Add(sphLabel);
             FndBtn = new System.Windows.Forms.Button();
             FndBtn.Text = "Поиск";
             FndBtn.Location = new System.Drawing.Point(590, 27);
@@ -192,29 +190,29 @@ namespace MainWindowPanels
             System.Windows.Forms.Button sphBtn = new System.Windows.Forms.Button();
             sphBtn.Text = "Выбрать сферы";
             sphBtn.Location = new System.Drawing.Point(580, 1);
-            sphBtn.Width = self.Width - 590;
+            sphBtn.Width = Width - 590;
             sphBtn.Click += sphlistbtnhandler;
             sphBtn.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            self.Controls.Add(sphBtn);
+            Controls.Add(sphBtn);
             Findres = new System.Windows.Forms.ListBox();
             Findres.Font = font;
             Findres.Sorted = true;
             Findres.Location = new System.Drawing.Point(0, 50);
-            Findres.Width = self.Width;
+            Findres.Width = Width;
             Findres.Left = 0;
             Findres.Top = 50;
             // The result list starts 50 px down, below the query row, and fills the rest: 704 ×
             // (544 − 50) = 704 × 494.
-            Findres.Size = new System.Drawing.Size(self.Width, self.Height - 50);
+            Findres.Size = new System.Drawing.Size(Width, Height - 50);
             Findres.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             Findres.MouseClick += listclick;
-            self.Controls.AddRange(PABCSystem.Arr(new Control[] { FindTextBox, noreg, FndBtn, Findres }));
+            Controls.AddRange(PABCSystem.Arr(new Control[] { FindTextBox, noreg, FndBtn, Findres }));
             // Mono lays the query box out wider than written, over the check box, so the query box
             // goes below the other controls.
             FindTextBox.SendToBack();
             // Mono binds a DataSource only once a BindingContext reaches the control, and a TabPage
             // does not pass one on, so the panel gets its own.
-            self.BindingContext = new BindingContext();
+            BindingContext = new BindingContext();
         }
 
         static FindPanel()

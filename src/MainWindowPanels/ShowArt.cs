@@ -44,9 +44,8 @@ namespace MainWindowPanels
         /// </summary>
         internal void backbtnhandler(object sender, EventArgs e)
         {
-            ShowArt panel = this;
-            panel.Hide();
-            panel.Parent.Controls[1].Show();
+            Hide();
+            Parent.Controls[1].Show();
         }
 
         internal void editbtnhandler(object sender, EventArgs e)
@@ -70,28 +69,27 @@ namespace MainWindowPanels
 
         internal ShowArt(TechDict d)
         {
-            ShowArt self = this;
             this.d = d;
-            self.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            self.Size = new System.Drawing.Size(704, 544);
+            BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            Size = new System.Drawing.Size(704, 544);
             this.Dock = System.Windows.Forms.DockStyle.Fill;
             WordLabel = new System.Windows.Forms.Label();
             WordLabel.Font = new System.Drawing.Font("Times New Roman", 14, System.Drawing.FontStyle.Bold);
             WordLabel.Location = new System.Drawing.Point(10, 10);
-            WordLabel.Size = new System.Drawing.Size(self.Width - 280, 30);
+            WordLabel.Size = new System.Drawing.Size(Width - 280, 30);
             System.Windows.Forms.Button backBtn = new System.Windows.Forms.Button();
             backBtn.Text = "Назад";
-            backBtn.Location = new System.Drawing.Point(self.Width - 260, 12);
+            backBtn.Location = new System.Drawing.Point(Width - 260, 12);
             backBtn.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             backBtn.Click += backbtnhandler;
             System.Windows.Forms.Button editBtn = new System.Windows.Forms.Button();
             editBtn.Text = "Изменить";
-            editBtn.Location = new System.Drawing.Point(self.Width - 175, 12);
+            editBtn.Location = new System.Drawing.Point(Width - 175, 12);
             editBtn.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             editBtn.Click += editbtnhandler;
             System.Windows.Forms.Button delBtn = new System.Windows.Forms.Button();
             delBtn.Text = "Удалить";
-            delBtn.Location = new System.Drawing.Point(self.Width - 90, 12);
+            delBtn.Location = new System.Drawing.Point(Width - 90, 12);
             delBtn.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             delBtn.Click += delbtnhandler;
             ArtBox = new System.Windows.Forms.TextBox();
@@ -100,9 +98,9 @@ namespace MainWindowPanels
             ArtBox.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             ArtBox.Font = new System.Drawing.Font("Times New Roman", 12);
             ArtBox.Location = new System.Drawing.Point(0, 50);
-            ArtBox.Size = new System.Drawing.Size(self.Width, self.Height - 50);
+            ArtBox.Size = new System.Drawing.Size(Width, Height - 50);
             ArtBox.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            self.Controls.AddRange(new Control[] { WordLabel, backBtn, editBtn, delBtn, ArtBox });
+            Controls.AddRange(new Control[] { WordLabel, backBtn, editBtn, delBtn, ArtBox });
         }
     }
 }

@@ -77,7 +77,6 @@ namespace SphEditor
     }
     internal void InitializeComponent()
     {
-      Form1 form1_1 = this;
       System.ComponentModel.ComponentResourceManager componentResourceManager = new System.ComponentModel.ComponentResourceManager(typeof (Form1));
       this.SphList = new System.Windows.Forms.ListBox();
       this.BackBtn = new System.Windows.Forms.Button();
@@ -86,7 +85,7 @@ namespace SphEditor
       this.RenameBtn = new System.Windows.Forms.Button();
       this.delbtn = new System.Windows.Forms.Button();
       this.tableLayoutPanel1.SuspendLayout();
-      form1_1.SuspendLayout();
+      this.SuspendLayout();
       this.SphList.Anchor = ((System.Windows.Forms.AnchorStyles) ((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right))));
       this.SphList.BackColor = System.Drawing.Color.White;
       this.SphList.FormattingEnabled = true;
@@ -138,26 +137,25 @@ namespace SphEditor
       this.delbtn.UseVisualStyleBackColor = true;
       this.delbtn.Click += new System.EventHandler(this.delbtn_Click);
       this.BackColor = System.Drawing.SystemColors.GradientActiveCaption;
-      form1_1.ClientSize = new System.Drawing.Size(420, 441);
-      form1_1.Controls.Add(this.tableLayoutPanel1);
-      form1_1.Controls.Add(this.BackBtn);
-      form1_1.Controls.Add(this.SphList);
-      form1_1.Icon = (System.Drawing.Icon) componentResourceManager.GetObject("$this.Icon");
-      form1_1.MinimumSize = new System.Drawing.Size(400, 400);
-      form1_1.Name = "Form1";
-      form1_1.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-      form1_1.Text = "Редактор сфер использования";
+      this.ClientSize = new System.Drawing.Size(420, 441);
+      this.Controls.Add(this.tableLayoutPanel1);
+      this.Controls.Add(this.BackBtn);
+      this.Controls.Add(this.SphList);
+      this.Icon = (System.Drawing.Icon) componentResourceManager.GetObject("$this.Icon");
+      this.MinimumSize = new System.Drawing.Size(400, 400);
+      this.Name = "Form1";
+      this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+      this.Text = "Редактор сфер использования";
       this.tableLayoutPanel1.ResumeLayout(false);
-      form1_1.ResumeLayout(false);
+      this.ResumeLayout(false);
     }
     public Form1(TechDict d)
     {
-      Form1 form1 = this;
-      form1.InitFields();
+      this.InitFields();
       // d must be set before the DataSource below, which reads its fields once InitializeComponent
       // has created SphList.
       this.d = d;
-      form1.InitializeComponent();
+      this.InitializeComponent();
       this.SphList.DataSource = d.getspheres();
     }
     protected internal Form1() => this.InitFields();
