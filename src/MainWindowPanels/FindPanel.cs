@@ -75,8 +75,7 @@ namespace MainWindowPanels
                         sphere[i] = "";
                 }
             }
-            var index = sphtype.SelectedIndex;
-            switch (index)
+            switch (sphtype.SelectedIndex)
             {
                 // "Любые" and "Свой список" share one branch. With an empty custom list the call
                 // is identical to "Любые", so no field filter applies.

@@ -214,19 +214,19 @@ namespace techdictmodule
       bool ignorreg = false)
     {
       List<string> stringList = new List<string>();
-      string str1 = "";
+      string comparedkey = "";
       if (ignorreg)
         subword = subword.ToLower();
       foreach (string key in this.d.Keys)
       {
         if (ignorreg)
-          str1 = key.ToLower();
+          comparedkey = key.ToLower();
         else
-          str1 = key;
+          comparedkey = key;
         switch (entrytype)
         {
           case 1:
-            if (techdictmodule.position(subword, str1) == 1)
+            if (techdictmodule.position(subword, comparedkey) == 1)
             {
               if (nosph)
               {
@@ -239,7 +239,7 @@ namespace techdictmodule
             }
             break;
           case 3:
-            if (techdictmodule.position(subword, str1) != 0)
+            if (techdictmodule.position(subword, comparedkey) != 0)
             {
               if (nosph)
               {
@@ -280,8 +280,7 @@ namespace techdictmodule
       }
       // Example: name "N" with fields a and b gives N, grdiv, a, wrddiv, b. No separator follows
       // the last field.
-      string a2 = this.name + techdictmodule.grdiv.ToString() + b;
-      text.Write(new object[1]{ a2 });
+      text.Write(new object[1]{ this.name + techdictmodule.grdiv.ToString() + b });
       foreach (string key in this.d.Keys)
       {
         // The line break is written before each entry, so the file has no trailing break and holds
@@ -337,13 +336,12 @@ namespace techdictmodule
     }
     public bool editsph(string oldsph, string newsph)
     {
-      bool flag = true;
       newsph = newsph.Replace(techdictmodule.grdiv.ToString(), "");
       newsph = newsph.Replace(techdictmodule.wrddiv.ToString(), "");
       newsph = newsph.Replace(techdictmodule.perenos.ToString(), "");
       // Fails when the new name already exists, which includes renaming to the same name, or when
       // oldsph is absent.
-      if (PABCSystem_implementation______.PABCSystem_implementation______.@in<string>(newsph, this.spheres) || !flag | !PABCSystem_implementation______.PABCSystem_implementation______.@in<string>(oldsph, this.spheres))
+      if (PABCSystem_implementation______.PABCSystem_implementation______.@in<string>(newsph, this.spheres) || !PABCSystem_implementation______.PABCSystem_implementation______.@in<string>(oldsph, this.spheres))
         return false;
       int index1 = 0;
       int num1 = this.spheres.Length - 1;
